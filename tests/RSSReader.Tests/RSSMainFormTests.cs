@@ -33,7 +33,7 @@ namespace RSSReader.Tests
                 form.Show();
                 string[] shown = null;
                 Application.Idle += ReadAndClose;
-                form.MainMenuStrip.Items.Find("aboutRSSReaderToolStripMenuItem", true).Single().PerformClick();
+                ((ToolStripMenuItem)form.MainMenuStrip.Items["helpToolStripMenuItem"]).DropDownItems["aboutRSSReaderToolStripMenuItem"].PerformClick();
                 Application.Idle -= ReadAndClose;
 
                 Assert.Contains("RSS Reader", shown);
