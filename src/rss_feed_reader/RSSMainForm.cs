@@ -102,8 +102,8 @@ namespace RSSReader
                     result = Regex.Replace(result, "&rsaquo;", ">", RegexOptions.IgnoreCase);
                     result = Regex.Replace(result, "&trade;", "(tm)", RegexOptions.IgnoreCase);
                     result = Regex.Replace(result, "&frasl;", "/", RegexOptions.IgnoreCase);
-                    result = Regex.Replace(result, "<", "<", RegexOptions.IgnoreCase);
-                    result = Regex.Replace(result, ">", ">", RegexOptions.IgnoreCase);
+                    result = Regex.Replace(result, "&lt;", "<", RegexOptions.IgnoreCase);
+                    result = Regex.Replace(result, "&gt;", ">", RegexOptions.IgnoreCase);
                     result = Regex.Replace(result, "&copy;", "(c)", RegexOptions.IgnoreCase);
                     result = Regex.Replace(result, "&reg;", "(r)", RegexOptions.IgnoreCase);
                     result = Regex.Replace(result, "&(.{2,6});", string.Empty, RegexOptions.IgnoreCase);
