@@ -12,6 +12,7 @@ using System.Threading;
 using System.Text.RegularExpressions;
 
 using Microsoft.Win32;
+using Ganss.Xss;
 using ZendaRixAbout;
 
 namespace RSSReader
@@ -47,8 +48,9 @@ namespace RSSReader
                 string user_agent = "";
                 int timeout = 10000;
 
-                ASCIIEncoding enc = new ASCIIEncoding();
+                Decoder enc = Encoding.UTF8.GetDecoder();
                 byte[] buffer = new byte[1024];
+                char[] chars = new char[Encoding.UTF8.GetMaxCharCount(1024)];
                 string output = "";
 
                 try
@@ -64,10 +66,11 @@ namespace RSSReader
                     int count = stream.Read(buffer, 0, 1024);
                     while (count > 0)
                     {
-                        output += enc.GetString(buffer, 0, count);
+                        output += new string(chars, 0, enc.GetChars(buffer, 0, count, chars, 0));
 
                         count = stream.Read(buffer, 0, 1024);
                     }
+                    output = output.TrimStart('\uFEFF');
 
                     stream.Close();
                     resp.Close();
@@ -143,7 +146,7 @@ namespace RSSReader
                     XmlNodeList channel_info = num.SelectNodes("/rss/channel/title");
                     int count = channel_info.Count;
                     // assume 1
-                    string chan_title = channel_info[0].InnerText;
+                    string chan_title = (count > 0) ? channel_info[0].InnerText : "";
                     if (!chan_title.Equals(""))
                     {
                         form.AddBaseItem(chan_title);
@@ -164,7 +167,7 @@ namespace RSSReader
                             }
                             else if (i.Name.Equals("desc", StringComparison.OrdinalIgnoreCase) || i.Name.Equals("description", StringComparison.OrdinalIgnoreCase))
                             {
-                                desc = i.InnerText;
+                                desc = new HtmlSanitizer().Sanitize(i.InnerText);
                             }
                             else if (i.Name.Equals("link", StringComparison.OrdinalIgnoreCase))
                             {
@@ -188,6 +191,8 @@ namespace RSSReader
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message);
+                    form.UpdateTree(false);
+                    form.EnableControls(!form.RepeatProcess);
                 }
 
                 form.ShowAnimation(false);
@@ -477,11 +482,9 @@ namespace RSSReader
 
                 String num = textBoxUpdateInterval.Text;
                 int numValue = -1;
-                if (num != null && !num.Equals(""))
+                if (num != null && !num.Equals("") && Int32.TryParse(num, out numValue) && numValue > 0)
                 {
                     // this is a valid interval extend
-                    numValue = Int32.Parse(num);
-
                     timerUpdate.Interval = (numValue * 60000);
                     timerUpdate.Start();
 
@@ -489,6 +492,7 @@ namespace RSSReader
                 }
                 else
                 {
+                    numValue = -1;
                     repeatProcess = false;
                 }
 

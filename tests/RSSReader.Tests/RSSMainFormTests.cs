@@ -17,9 +17,9 @@ namespace RSSReader.Tests
     {
         private const string Feed =
             "<rss version=\"2.0\"><channel><title>Test Channel</title>" +
-            "<item><title>1 &amp;lt; 2</title><link>http://127.0.0.1/a?x=1&amp;y=2</link><description>&lt;b&gt;first&lt;/b&gt;</description></item>" +
+            "<item><title>1 &amp;lt; 2</title><link>http://127.0.0.1/a?x=1&amp;y=2</link><description>&lt;b&gt;first&lt;/b&gt;&lt;script src=\"http://127.0.0.1/widget.js\"&gt;&lt;/script&gt;</description></item>" +
             "<item><title>No link</title><description>left out</description></item>" +
-            "<item><title>Second</title><link>http://127.0.0.1/b</link><description>second</description></item>" +
+            "<item><title>Crème brûlée</title><link>http://127.0.0.1/b</link><description>second</description></item>" +
             "</channel></rss>";
 
         public RSSMainFormTests()
@@ -84,8 +84,11 @@ namespace RSSReader.Tests
             public readonly string Url;
             public int Requests;
 
-            public FeedServer()
+            private readonly string feed;
+
+            public FeedServer(string feed = Feed)
             {
+                this.feed = feed;
                 TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
                 probe.Start();
                 Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
@@ -104,7 +107,7 @@ namespace RSSReader.Tests
                     {
                         HttpListenerContext context = listener.GetContext();
                         Interlocked.Increment(ref Requests);
-                        byte[] body = Encoding.ASCII.GetBytes(Feed);
+                        byte[] body = Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes(feed)).ToArray();
                         context.Response.OutputStream.Write(body, 0, body.Length);
                         context.Response.Close();
                     }
@@ -171,10 +174,19 @@ namespace RSSReader.Tests
 
                 TreeNode root = Find<TreeView>(form, "treeViewRSS").Nodes.Cast<TreeNode>().Single();
                 Assert.Equal("Test Channel", root.Text);
-                Assert.Equal(new[] { "1 < 2", "Second" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "1 < 2", "Crème brûlée" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal("Go", Find<Button>(form, "buttonGoStop").Text);
                 Assert.True(Find<ComboBox>(form, "comboBoxRecentFeeds").Enabled);
                 Assert.True(Find<TextBox>(form, "textBoxUpdateInterval").Enabled);
+
+                // a feed that is not RSS has no channel title: the tree stays empty and the form usable
+                using (FeedServer atom = new FeedServer("<feed xmlns=\"http://www.w3.org/2005/Atom\"><title>Atom</title></feed>"))
+                {
+                    Go(form, atom.Url, "");
+                }
+                Assert.Empty(Find<TreeView>(form, "treeViewRSS").Nodes);
+                Assert.Equal("Go", Find<Button>(form, "buttonGoStop").Text);
+                Assert.True(Find<ComboBox>(form, "comboBoxRecentFeeds").Enabled);
             }
         }
 
@@ -226,6 +238,14 @@ namespace RSSReader.Tests
                 button.PerformClick();
                 Assert.False(timer.Enabled);
                 Assert.Equal("Go", button.Text);
+
+                // an interval that is not a number of minutes fetches once
+                foreach (string interval in new[] { "x", "0" })
+                {
+                    Go(form, server.Url, interval);
+                    Assert.False(timer.Enabled);
+                    Assert.Equal("Go", button.Text);
+                }
             }
         }
 
