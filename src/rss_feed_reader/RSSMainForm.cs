@@ -320,6 +320,10 @@ namespace RSSReader
             {
 
             }
+            finally
+            {
+                sk1.Close();
+            }
 
             return null;
         }
@@ -331,6 +335,7 @@ namespace RSSReader
                 RegistryKey rk = Registry.CurrentUser;
                 RegistryKey sk1 = rk.CreateSubKey(subKey);
                 sk1.SetValue(KeyName.ToUpper(), Value);
+                sk1.Close();
 
                 return true;
             }
@@ -365,8 +370,13 @@ namespace RSSReader
             else
             {
                 RSSNode rssNode = new RSSNode(title, desc, link);
-                TreeNode root = treeViewRSS.Nodes[0];
-                root.Nodes.Add(rssNode);
+                TreeNodeCollection nodes = treeViewRSS.Nodes;
+                // the items go under the channel's node, or at the top where the channel has no title
+                if (nodes.Count > 0 && ((RSSNode)nodes[0]).Link.Equals(""))
+                {
+                    nodes = nodes[0].Nodes;
+                }
+                nodes.Add(rssNode);
             }
         }
 
@@ -505,6 +515,7 @@ namespace RSSReader
             else
             {
                 timerUpdate.Stop();
+                repeatProcess = false;
 
                 buttonGoStop.Text = "Go";
                 ShowAnimation(false);
