@@ -279,7 +279,7 @@ namespace RSSReader
 
         private void UpdateUrls(string url, int interval)
         {
-            if (url == null)
+            if (url == null || url.Length == 0)
             {
                 return;
             }
@@ -492,7 +492,7 @@ namespace RSSReader
 
                 String num = textBoxUpdateInterval.Text;
                 int numValue = -1;
-                if (num != null && !num.Equals("") && Int32.TryParse(num, out numValue) && numValue > 0)
+                if (num != null && !num.Equals("") && Int32.TryParse(num, out numValue) && numValue > 0 && numValue <= Int32.MaxValue / 60000)
                 {
                     // this is a valid interval extend
                     timerUpdate.Interval = (numValue * 60000);

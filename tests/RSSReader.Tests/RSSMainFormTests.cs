@@ -240,7 +240,7 @@ namespace RSSReader.Tests
                 Assert.Equal("Go", button.Text);
 
                 // an interval that is not a number of minutes fetches once
-                foreach (string interval in new[] { "x", "0" })
+                foreach (string interval in new[] { "x", "0", "40000" })
                 {
                     Go(form, server.Url, interval);
                     Assert.False(timer.Enabled);
