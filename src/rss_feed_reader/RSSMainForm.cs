@@ -153,6 +153,7 @@ namespace RSSReader
                     }
 
                     XmlNodeList items = num.SelectNodes("/rss/channel/item");
+                    HtmlSanitizer sanitizer = new HtmlSanitizer();
                     foreach (XmlNode node in items)
                     {
                         string title = "";
@@ -167,7 +168,7 @@ namespace RSSReader
                             }
                             else if (i.Name.Equals("desc", StringComparison.OrdinalIgnoreCase) || i.Name.Equals("description", StringComparison.OrdinalIgnoreCase))
                             {
-                                desc = new HtmlSanitizer().Sanitize(i.InnerText);
+                                desc = sanitizer.Sanitize(i.InnerText);
                             }
                             else if (i.Name.Equals("link", StringComparison.OrdinalIgnoreCase))
                             {
@@ -492,7 +493,7 @@ namespace RSSReader
 
                 String num = textBoxUpdateInterval.Text;
                 int numValue = -1;
-                if (num != null && !num.Equals("") && Int32.TryParse(num, out numValue) && numValue > 0 && numValue <= Int32.MaxValue / 60000)
+                if (Int32.TryParse(num, out numValue) && numValue > 0 && numValue <= Int32.MaxValue / 60000)
                 {
                     // this is a valid interval extend
                     timerUpdate.Interval = (numValue * 60000);
