@@ -48,7 +48,7 @@ namespace RSSReader
                 string user_agent = "";
                 int timeout = 10000;
 
-                Decoder enc = Encoding.UTF8.GetDecoder();
+                Decoder decoder = Encoding.UTF8.GetDecoder();
                 byte[] buffer = new byte[1024];
                 char[] chars = new char[Encoding.UTF8.GetMaxCharCount(1024)];
                 string output = "";
@@ -66,7 +66,7 @@ namespace RSSReader
                     int count = stream.Read(buffer, 0, 1024);
                     while (count > 0)
                     {
-                        output += new string(chars, 0, enc.GetChars(buffer, 0, count, chars, 0));
+                        output += new string(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0));
 
                         count = stream.Read(buffer, 0, 1024);
                     }
@@ -137,13 +137,13 @@ namespace RSSReader
 
                 try
                 {
-                    XmlDocument num = new XmlDocument();
-                    num.XmlResolver = null;
-                    num.LoadXml(data);
+                    XmlDocument doc = new XmlDocument();
+                    doc.XmlResolver = null;
+                    doc.LoadXml(data);
 
                     form.UpdateTree(true);
 
-                    XmlNodeList channel_info = num.SelectNodes("/rss/channel/title");
+                    XmlNodeList channel_info = doc.SelectNodes("/rss/channel/title");
                     int count = channel_info.Count;
                     // assume 1
                     string chan_title = (count > 0) ? channel_info[0].InnerText : "";
@@ -152,7 +152,7 @@ namespace RSSReader
                         form.AddBaseItem(chan_title);
                     }
 
-                    XmlNodeList items = num.SelectNodes("/rss/channel/item");
+                    XmlNodeList items = doc.SelectNodes("/rss/channel/item");
                     HtmlSanitizer sanitizer = new HtmlSanitizer();
                     foreach (XmlNode node in items)
                     {
@@ -160,19 +160,19 @@ namespace RSSReader
                         string desc = "";
                         string link = "";
 
-                        foreach (XmlNode i in node.ChildNodes)
+                        foreach (XmlNode child in node.ChildNodes)
                         {
-                            if (i.Name.Equals("title", StringComparison.OrdinalIgnoreCase))
+                            if (child.Name.Equals("title", StringComparison.OrdinalIgnoreCase))
                             {
-                                title = StripHTML(i.InnerText);
+                                title = StripHTML(child.InnerText);
                             }
-                            else if (i.Name.Equals("desc", StringComparison.OrdinalIgnoreCase) || i.Name.Equals("description", StringComparison.OrdinalIgnoreCase))
+                            else if (child.Name.Equals("desc", StringComparison.OrdinalIgnoreCase) || child.Name.Equals("description", StringComparison.OrdinalIgnoreCase))
                             {
-                                desc = sanitizer.Sanitize(i.InnerText);
+                                desc = sanitizer.Sanitize(child.InnerText);
                             }
-                            else if (i.Name.Equals("link", StringComparison.OrdinalIgnoreCase))
+                            else if (child.Name.Equals("link", StringComparison.OrdinalIgnoreCase))
                             {
-                                link = StripHTML(i.InnerText);
+                                link = StripHTML(child.InnerText);
                             }
                         }
 
@@ -255,10 +255,10 @@ namespace RSSReader
                     urls[i] = url;
                 }
 
-                url = RegRead(INT_KEYS[i]);
-                if (url != null)
+                string interval = RegRead(INT_KEYS[i]);
+                if (interval != null)
                 {
-                    url_intervals[i] = Int32.Parse(url);
+                    url_intervals[i] = Int32.Parse(interval);
                 }
             }
 
