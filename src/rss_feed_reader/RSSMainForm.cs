@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 
 using System.Data;
-using System.Text;
 using System.Windows.Forms;
 
 using System.Xml;
@@ -495,7 +494,7 @@ namespace RSSReader
                 int numValue = -1;
                 if (Int32.TryParse(num, out numValue) && numValue > 0 && numValue <= Int32.MaxValue / 60000)
                 {
-                    // this is a valid interval extend
+                    // this is a valid interval
                     timerUpdate.Interval = (numValue * 60000);
                     timerUpdate.Start();
 
