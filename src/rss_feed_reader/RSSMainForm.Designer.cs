@@ -28,7 +28,7 @@ namespace RSSReader
             this.linkLabelURL = new System.Windows.Forms.LinkLabel();
             this.labelTitle = new System.Windows.Forms.Label();
             this.webBrowserDesc = new System.Windows.Forms.WebBrowser();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.pictureBoxDescFrame = new System.Windows.Forms.PictureBox();
             this.menuStripMain = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -37,7 +37,7 @@ namespace RSSReader
             this.timerUpdate = new System.Windows.Forms.Timer(this.components);
             this.pictureBoxAnimate = new System.Windows.Forms.PictureBox();
             this.groupBoxFeedInfo.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDescFrame)).BeginInit();
             this.menuStripMain.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxAnimate)).BeginInit();
             this.SuspendLayout();
@@ -149,14 +149,14 @@ namespace RSSReader
             this.webBrowserDesc.Size = new System.Drawing.Size(370, 404);
             this.webBrowserDesc.TabIndex = 10;
             // 
-            // pictureBox1
+            // pictureBoxDescFrame
             // 
-            this.pictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.pictureBox1.Location = new System.Drawing.Point(405, 153);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(375, 408);
-            this.pictureBox1.TabIndex = 11;
-            this.pictureBox1.TabStop = false;
+            this.pictureBoxDescFrame.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.pictureBoxDescFrame.Location = new System.Drawing.Point(405, 153);
+            this.pictureBoxDescFrame.Name = "pictureBoxDescFrame";
+            this.pictureBoxDescFrame.Size = new System.Drawing.Size(375, 408);
+            this.pictureBoxDescFrame.TabIndex = 11;
+            this.pictureBoxDescFrame.TabStop = false;
             // 
             // menuStripMain
             // 
@@ -224,7 +224,7 @@ namespace RSSReader
             this.Controls.Add(this.linkLabelURL);
             this.Controls.Add(this.groupBoxFeedInfo);
             this.Controls.Add(this.treeViewRSS);
-            this.Controls.Add(this.pictureBox1);
+            this.Controls.Add(this.pictureBoxDescFrame);
             this.Controls.Add(this.menuStripMain);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MainMenuStrip = this.menuStripMain;
@@ -233,7 +233,7 @@ namespace RSSReader
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.RSSMainForm_FormClosed);
             this.groupBoxFeedInfo.ResumeLayout(false);
             this.groupBoxFeedInfo.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxDescFrame)).EndInit();
             this.menuStripMain.ResumeLayout(false);
             this.menuStripMain.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxAnimate)).EndInit();
@@ -252,7 +252,7 @@ namespace RSSReader
         private System.Windows.Forms.LinkLabel linkLabelURL;
         private System.Windows.Forms.Label labelTitle;
         private System.Windows.Forms.WebBrowser webBrowserDesc;
-        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.PictureBox pictureBoxDescFrame;
         private System.Windows.Forms.MenuStrip menuStripMain;
         private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
