@@ -180,9 +180,6 @@ namespace RSSReader
                             form.AddSubItem(title, desc, link);
                         }
                     }
-
-                    form.UpdateTree(false);
-                    form.EnableControls(!form.RepeatProcess);
                 }
                 catch (ThreadAbortException)
                 {
@@ -191,10 +188,10 @@ namespace RSSReader
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message);
-                    form.UpdateTree(false);
-                    form.EnableControls(!form.RepeatProcess);
                 }
 
+                form.UpdateTree(false);
+                form.EnableControls(!form.RepeatProcess);
                 form.ShowAnimation(false);
             }
         }
